@@ -1,0 +1,14 @@
+namespace GooglePlayGames
+{
+	/// <summary>
+	/// These values are const, so calling assemblies copy them in when they compile.
+	/// </summary>
+	public class PluginVersion
+	{
+		public const int VersionInt = 2305;
+
+		public const string VersionString = "0.9.01";
+
+		public const long MinGmsCoreVersionCode = 4323030L;
+	}
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Green enemy muzzle; fires at random, about one frame in two hundred, while the parent can shoot.
+/// </summary>
+public class shot_to_kill : MonoBehaviour {
+	
+	Vector3 drr;
+	public Transform pulya;
+	public Transform bah;
+	public Transform op;
+	bool pause;
+	
+	// Use this for initialization
+	void Start () {
+		// Pause is read once at start, so later toggles are not seen here.
+		pause = GameObject.Find("puse_m").GetComponent<pouse_scr>().pause;
+		op = transform.parent.parent;
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if (Random.value < 0.005f && op.GetComponent<green>().gob)
+		{
+			// No shots until the enemy has moved to x below 6.
+			if (transform.position.x <6 && !pause)
+			{
+				audio.Play();
+				Instantiate(pulya, transform.position,transform.rotation);
+				Instantiate(bah,transform.position,transform.rotation);
+			}
+		}
+		
+	}
+	
+	
+}
