@@ -135,6 +135,7 @@ public class putin : MonoBehaviour {
 	{
 		start_scr.schet = start_scr.schet + 50;
 		start_scr.all_bosses = start_scr.all_bosses -1;
+		Destroy(GetComponent<BoxCollider2D>());
 		if (Random.value < 0.9f)
 			{
 				Instantiate(box_x,transform.position,Quaternion.identity);
