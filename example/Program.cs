@@ -20,7 +20,7 @@ public static class Program
 				case "save": PlayerPrefs.SetInt(w[1], int.Parse(w[2])); break;
 				case "tap": Host.Touch(float.Parse(w[1]), float.Parse(w[2])); Host.Frame(1 / 60f); break;
 				case "frames": for (int i = int.Parse(w[1]); i > 0; i--) Host.Frame(1 / 60f); break;
-				case "send": GameObject.Find(w[1]).SendMessage(w[2]); Host.Flush(); break;
+				case "send": GameObject.Find(w[1])?.SendMessage(w[2]); Host.Flush(); break;
 				case "show": Console.Write(Show()); break;
 				default: Console.WriteLine("commands: scene battle|map, save KEY N, tap X Y, frames N, send NAME METHOD, show"); break;
 			}
@@ -34,14 +34,17 @@ public static class Program
 		var map = GameObject.Find("map")?.GetComponent<start_game>();
 		if (map != null)
 			s += "score " + map.schet + ", all " + map.all + ", live " + map.live + ", live_min " + map.live_min + ", wave " + map.vawe
-				+ ", stocks " + map.pokrishka + " " + map.kulyaY + " " + map.shkarpY + " " + map.vizitkaY + ", loos " + map.loos + "\n";
+				+ ", stocks " + map.pokrishka + " " + map.kulyaY + " " + map.shkarpY + " " + map.vizitkaY + ", loos " + map.loos + ", time scale " + Time.timeScale + "\n";
 		foreach (GameObject go in Host.scene)
 		{
-			var bar = go.GetComponent<barry_scr>();
 			var text = go.GetComponent<TextMesh>();
-			if (bar != null) s += go.name + " life " + bar.life + "\n";
-			else if (text != null) s += go.name + ": " + text.text + "\n";
-			else s += go.name + " " + go.transform.position.x.ToString("0.00") + " " + go.transform.position.y.ToString("0.00") + "\n";
+			if (text != null) { s += go.name + ": " + text.text + "\n"; continue; }
+			s += go.name + " " + go.transform.position.x.ToString("0.00") + " " + go.transform.position.y.ToString("0.00");
+			var life = go.GetComponent<MonoBehaviour>()?.GetType().GetField("life");
+			if (life != null) s += " life " + life.GetValue(go.GetComponent<MonoBehaviour>());
+			if (go.transform.localScale.x == 0) s += " hidden";
+			if (go.GetComponent<Animation>() != null) s += " playing " + go.GetComponent<Animation>().playing;
+			s += "\n";
 		}
 		return s;
 	}

@@ -131,8 +131,10 @@ public class Jobs
 		zombie.SendMessage("barhit");
 		Assert.Equal(19, Bar(1).life);
 		Find("vizitka_Y").GetComponent<vixitka_scr>().pusk = true;
-		bercut.SendMessage("barhit");
+		foreach (var walker in new[] { zombie, bercut, green }) walker.SendMessage("barhit");
+		Assert.Equal(19, Bar(1).life);
 		Assert.Equal(20, Bar(2).life);
+		Assert.Equal(20, Bar(3).life);
 	}
 
 	[Fact]
@@ -282,7 +284,8 @@ public class Jobs
 	public void BarricadeRefillsAtZeroAndTheLossFollows()
 	{
 		Start();
-		var zombie = Walker(0, 0, 0);
+		var walkers = new[] { Walker(0, 0, 0), Walker(1, 0, 2), Walker(2, 0, 3) };
+		var zombie = walkers[0];
 		zombie.transform.position = new Vector3(-4, 0, 0);
 		Frames(1);
 		for (int i = 0; i < 3; i++) zombie.SendMessage("barhit");
@@ -296,7 +299,7 @@ public class Jobs
 		Find("dedend(Clone)").SendMessage("Death");
 		Assert.True(map.loos);
 		Frames(1);
-		Assert.DoesNotContain(zombie, Host.scene);
+		foreach (var walker in walkers) Assert.DoesNotContain(walker, Host.scene);
 		Assert.Null(Find("dedend(Clone)"));
 		map.loos = false;
 		Bar(0).life = 0;
@@ -424,6 +427,7 @@ public class Jobs
 		Assert.NotNull(Find("text_fnsh(Clone)"));
 		Start(3, 2);
 		map.kulyaY = 7;
+		map.live_min = 3;
 		map.loos = true;
 		Frames(60);
 		Assert.Equal(3, PlayerPrefs.GetInt("level"));
