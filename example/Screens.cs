@@ -148,8 +148,7 @@ public static class Screens
 		Text("New Text_kulya", -4.49f, 4.9f);
 		Text("New Text_shkarp", -1.585f, 4.9f);
 		Text("New Text_vizinka", 1.3f, 4.9f);
-		Obj("text2", 6, 5.65f).AddComponent<text2>();
-		GameObject.Find("text2").AddComponent<TextMesh>();
+		Text("text2", 6, 5.65f).gameObject.AddComponent<text2>();
 
 		var pause = Button("puse_m", 9);
 		pause.AddComponent<Animation>();
@@ -159,8 +158,9 @@ public static class Screens
 		var reload = Obj("reload", -9, 0).AddComponent<reload>();
 		var gun = Obj("gun", -9, 0);
 		gun.AddComponent<AudioSource>();
-		Obj("stvol", 0, 0, gun.transform).transform.localRotation = Quaternion.Euler(0, -90, 0);
-		GameObject.Find("stvol").transform.localPosition = new Vector3(0, 0, 1);
+		var stvol = Obj("stvol", 0, 0, gun.transform).transform;
+		stvol.localPosition = new Vector3(0, 0, 1);
+		stvol.localRotation = Quaternion.Euler(0, -90, 0);
 		var gun_scr = gun.AddComponent<gun>();
 		gun_scr.pulya = pula;
 		gun_scr.pulyaY = yarosh;

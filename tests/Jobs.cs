@@ -108,7 +108,7 @@ public class Jobs
 	public void BulletFliesTenUnitsASecondUntilAWall()
 	{
 		Start();
-		var bullet = Make(Pula(), 0, 2);
+		Make(Pula(), 0, 2);
 		Frames(30);
 		Assert.Equal(5, Find("pula").transform.position.x, 1);
 		Frames(60);
@@ -257,7 +257,7 @@ public class Jobs
 		Start();
 		var zombie = Walker(0, 2, 0);
 		var bercut = Walker(1, 5, 0);
-		var green = Walker(2, 8, 4);
+		Walker(2, 8, 4);
 		Transform pula_z = Find("muzzle").GetComponent<shot_to_kill>().pulya, pula_bug = Find("shield").GetComponent<shit>().puly_b.transform;
 		Make(pula_z, -4.6f, -2);
 		Make(pula_bug, -4.6f, -3);
