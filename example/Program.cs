@@ -40,10 +40,12 @@ public static class Program
 			var text = go.GetComponent<TextMesh>();
 			if (text != null) { s += go.name + ": " + text.text + "\n"; continue; }
 			s += go.name + " " + go.transform.position.x.ToString("0.00") + " " + go.transform.position.y.ToString("0.00");
-			var life = go.GetComponent<MonoBehaviour>()?.GetType().GetField("life");
-			if (life != null) s += " life " + life.GetValue(go.GetComponent<MonoBehaviour>());
+			var script = go.GetComponent<MonoBehaviour>();
+			var life = script?.GetType().GetField("life");
+			var anim = go.GetComponent<Animation>();
+			if (life != null) s += " life " + life.GetValue(script);
 			if (go.transform.localScale.x == 0) s += " hidden";
-			if (go.GetComponent<Animation>() != null) s += " playing " + go.GetComponent<Animation>().playing;
+			if (anim != null) s += " playing " + anim.playing;
 			s += "\n";
 		}
 		return s;

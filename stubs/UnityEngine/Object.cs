@@ -19,9 +19,10 @@ namespace UnityEngine
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			foreach (Object o in map.Values)
-				for (System.Type t = o.GetType(); o is Component && t != typeof(Component); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (f.GetValue(o) is Object r && map.ContainsKey(r)) f.SetValue(o, map[r]);
+				if (o is Component)
+					for (System.Type t = o.GetType(); t != typeof(Component); t = t.BaseType)
+						foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+							if (f.GetValue(o) is Object r && map.ContainsKey(r)) f.SetValue(o, map[r]);
 			return map[original];
 		}
 
