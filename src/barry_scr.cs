@@ -7,10 +7,10 @@ private int life_old;
 public Transform buh;
 private Vector3 vec;
 private Animator anim;
-private bool pause;
+private pouse_scr pause;
 	// Use this for initialization
 	void Start () {
-	pause =GameObject.Find("puse_m").GetComponent<pouse_scr>().pause;
+	pause =GameObject.Find("puse_m").GetComponent<pouse_scr>();
 	anim = GetComponent<Animator>();
 	// The barricade starts at 20 life, and the Animator "lf" value follows every change.
 	anim.SetInteger("lf",20);
@@ -20,14 +20,14 @@ private bool pause;
 	
 	// Update is called once per frame
 	void Update () {
-	 if (!pause)
+	 if (!pause.pause)
 	 if (life!=life_old) 
 	 { vec = transform.position; vec.z-=0.5f;
 	 Instantiate(buh,vec,transform.rotation);
 	 life_old=life;
 	 anim.SetInteger("lf",life);}
-	 // At zero, life refills to 20 and a dedend object appears at (0, 5, -6).
-	 if (life==0) {life=20;Vector3 vv = Vector3.zero;
+	 // At zero or below, life refills to 20 and a dedend object appears at (0, 5, -6).
+	 if (life<=0) {life=20;Vector3 vv = Vector3.zero;
 		 vv.x=0;vv.y=5;vv.z=-6;
 		 Instantiate(dedend,vv, Quaternion.identity);
 		 }

@@ -41,8 +41,9 @@ private vixitka_scr viz_sc;
 				transform.position = frvec;
 			} else {
 			animation.CrossFade("hit",0.2f);
+			timeD+=Time.deltaTime;
 			if (bar!=null)
-			if (timeD>1 && viz_sc.pusk) {bar.GetComponent<barry_scr>().life-=1;	}}
+			if (timeD>1 && viz_sc.pusk) {bar.GetComponent<barry_scr>().life-=1; timeD=0;	}}
 		}
 	}
 	void OnTriggerEnter2D (Collider2D other) {

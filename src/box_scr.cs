@@ -19,9 +19,9 @@ public int type;
 			if (Input.GetTouch(0).phase == TouchPhase.Began) {
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);		
 				RaycastHit hit;
-				// Physics.Raycast hits only 3D colliders. Whatever it hits gets "Selected", and
-				// SendMessage logs an error if nothing there handles it.
-				if (Physics.Raycast(ray, out hit) ) {
+				// Physics.Raycast hits only 3D colliders. A crate sends "Selected" only when the nearest hit
+				// is its own collider, so one tap picks up one crate once.
+				if (Physics.Raycast(ray, out hit) && hit.collider==collider) {
 						Debug.Log("fhhf");
 						hit.collider.SendMessage("Selected");	
 				}

@@ -40,8 +40,9 @@ private vixitka_scr viz_sc;
 			// gob goes false once it stops walking or is hit, and it never goes back to true.
 			gob=false;
 			animation.CrossFade("hit",0.2f);
+			timeD+=Time.deltaTime;
 			if (bar!=null)
-			if (timeD>1 && viz_sc.pusk) {bar.GetComponent<barry_scr>().life-=1;	}
+			if (timeD>1 && viz_sc.pusk) {bar.GetComponent<barry_scr>().life-=1; timeD=0;	}
 			}
 		}
 	}

@@ -9,12 +9,11 @@ public class shot_to_kill : MonoBehaviour {
 	public Transform pulya;
 	public Transform bah;
 	public Transform op;
-	bool pause;
+	pouse_scr pause;
 	
 	// Use this for initialization
 	void Start () {
-		// Pause is read once at start, so later toggles are not seen here.
-		pause = GameObject.Find("puse_m").GetComponent<pouse_scr>().pause;
+		pause = GameObject.Find("puse_m").GetComponent<pouse_scr>();
 		op = transform.parent.parent;
 		
 	}
@@ -25,7 +24,7 @@ public class shot_to_kill : MonoBehaviour {
 		if (Random.value < 0.005f && op.GetComponent<green>().gob)
 		{
 			// No shots until the enemy has moved to x below 6.
-			if (transform.position.x <6 && !pause)
+			if (transform.position.x <6 && !pause.pause)
 			{
 				audio.Play();
 				Instantiate(pulya, transform.position,transform.rotation);

@@ -47,9 +47,11 @@ public class zomby_scr : MonoBehaviour
 			else
 			{
 				animation.CrossFade("hit",0.2f);
+				timeD = timeD + Time.deltaTime;
 				if(bar != null && timeD > 1 && viz_sc.pusk)
 				{
 					bar.GetComponent<barry_scr>().life = bar.GetComponent<barry_scr>().life - 1;
+					timeD = 0;
 				}
 			}
 		}

@@ -118,7 +118,7 @@ public class Jobs
 	[Fact]
 	public void WalkersWalkToTheBarricadeAndHitIt()
 	{
-		Start();
+		Start(0, 1);
 		var zombie = Walker(0, 0, 1);
 		var bercut = Walker(1, 0, 2);
 		var green = Walker(2, 0, 3);
@@ -130,11 +130,13 @@ public class Jobs
 		Assert.Equal(-4, zombie.transform.position.x, 1);
 		zombie.SendMessage("barhit");
 		Assert.Equal(19, Bar(1).life);
-		Find("vizitka_Y").GetComponent<vixitka_scr>().pusk = true;
+		// While the vizitka runs, barhit does nothing; each walker at the barricade hits it once a second.
+		Tap(1.3f, 5.65f);
 		foreach (var walker in new[] { zombie, bercut, green }) walker.SendMessage("barhit");
-		Assert.Equal(19, Bar(1).life);
-		Assert.Equal(20, Bar(2).life);
-		Assert.Equal(20, Bar(3).life);
+		Frames(30);
+		Assert.Equal(18, Bar(1).life);
+		Assert.Equal(19, Bar(2).life);
+		Assert.Equal(19, Bar(3).life);
 	}
 
 	[Fact]
@@ -225,6 +227,7 @@ public class Jobs
 		Assert.Equal(50, map.schet);
 		Assert.Equal(20, boss.GetComponent<Animator>().GetInteger("Int"));
 		Make(Pula(), boss.transform.position.x, boss.transform.position.y);
+		Make(Find("gun").GetComponent<gun>().pulyaY, boss.transform.position.x, boss.transform.position.y);
 		Frames(1);
 		Assert.Equal(50, map.schet);
 		int all = map.all, live = map.live;
@@ -293,7 +296,8 @@ public class Jobs
 		Assert.Equal(17, Bar(0).GetComponent<Animator>().GetInteger("lf"));
 		Assert.NotNull(Find("buh(Clone)"));
 		Bar(0).life = 1;
-		zombie.SendMessage("barhit");
+		// Two hits in one frame take it below zero.
+		for (int i = 0; i < 2; i++) zombie.SendMessage("barhit");
 		Frames(1);
 		Assert.Equal(20, Bar(0).life);
 		Find("dedend(Clone)").SendMessage("Death");
@@ -320,6 +324,9 @@ public class Jobs
 		var crate = Find("box(Clone)");
 		int type = map.type;
 		Assert.InRange(type, 1, 4);
+		map.box_bool = true;
+		map.box_pos = new Vector3(-2, 2, 0);
+		Frames(2);
 		Tap(2, -2);
 		int[] stocks = { map.pokrishka, map.kulyaY, map.shkarpY, map.vizitkaY };
 		string[] labels = { "New Text_pok", "New Text_kulya", "New Text_shkarp", "New Text_vizinka" };
@@ -328,6 +335,7 @@ public class Jobs
 		Assert.Equal("1", Find(labels[type - 1]).GetComponent<TextMesh>().text);
 		Assert.Equal("+1", Host.scene.Find(g => g.name.StartsWith("+1")).GetComponent<TextMesh>().text);
 		Assert.DoesNotContain(crate, Host.scene);
+		Assert.NotNull(Find("box(Clone)"));
 	}
 
 	[Fact]
@@ -389,11 +397,13 @@ public class Jobs
 	{
 		Start();
 		var zombie = Walker(0, 2, 0);
+		Walker(2, 5.5f, 2);
 		Tap(9, 5.65f);
 		Frames(1);
 		Assert.Equal(0, Time.timeScale);
-		Frames(60);
+		Frames(1200);
 		Assert.Equal(2, zombie.transform.position.x, 1);
+		Assert.Null(Find("pula_z(Clone)"));
 		Tap(9, 5.65f);
 		Frames(60);
 		Assert.Equal(1, zombie.transform.position.x, 1);
