@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine, which can't run here: animation, sound and text keep what
-// they were last given. No renderer, no clip playback.
+// A plain stand-in for the Unity engine, which can't run here: animation states, Animator values,
+// sound clips and text keep what they were last given. No renderer, no clip playback.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,10 +14,9 @@ namespace UnityEngine
 	public class Animator : Component
 	{
 		Dictionary<string, int> ints = new Dictionary<string, int>();
-		Dictionary<int, float> weights = new Dictionary<int, float>();
 		public void SetInteger(string name, int value) { ints[name] = value; }
 		public int GetInteger(string name) { return ints.TryGetValue(name, out int v) ? v : 0; }
-		public void SetLayerWeight(int layerIndex, float weight) { weights[layerIndex] = weight; }
+		public void SetLayerWeight(int layerIndex, float weight) { }
 	}
 
 	public class AudioClip : Object
@@ -27,8 +26,7 @@ namespace UnityEngine
 	public class AudioSource : Component
 	{
 		public AudioClip clip;
-		public bool isPlaying;
-		public void Play() { isPlaying = true; }
+		public void Play() { }
 	}
 
 	public class TextMesh : Component
