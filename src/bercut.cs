@@ -22,7 +22,6 @@ private vixitka_scr viz_sc;
 	start_scr  = GameObject.Find("map").GetComponent<start_game>();
 	timeD = 0;
 	life = 2;
-	frvec = new Vector3();
 	frvec = transform.position;
 	// The barricade is chosen by row. For example, y 2.3 rounds up to "barikada3". If nothing
 	// matches, bar stays null and barricade damage is skipped.

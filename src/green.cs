@@ -21,7 +21,6 @@ private vixitka_scr viz_sc;
 	timeD = 0;
 	gob =true;
 	life=2;
-	frvec = new Vector3();
 	frvec = transform.position;
 	// Barricade row lookup: y 1.4 rounds up to "barikada2"; no match leaves bar null.
 	bar = GameObject.Find("barikada"+Mathf.CeilToInt(frvec.y).ToString());

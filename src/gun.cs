@@ -4,7 +4,6 @@ public class gun : MonoBehaviour {
 private Rect rect2;
 private Vector3 target;
 public Camera g_camera;
-private Vector3 drr;
 public Transform pulya;
 public Transform pulyaY;
 public Transform bah;

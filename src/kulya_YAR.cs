@@ -6,8 +6,6 @@ using UnityEngine;
 public class kulya_YAR : MonoBehaviour {
 	
 	public int count;
-	int small;
-	int num;
 	public Transform stars;
 	start_game start_scr;
 	public GameObject itt;

@@ -40,7 +40,6 @@ public class putin : MonoBehaviour {
 		viz_sc = GameObject.Find("vizitka_Y").GetComponent<vixitka_scr>();
 		
 		start_scr = GameObject.Find("map").GetComponent<start_game>();
-		frvec = new Vector3();
 		frvec = transform.position;
 		// Barricade row from the spawn height, e.g. y 1.2 rounds up to barikada2.
 		bar = GameObject.Find("barikada" + Mathf.CeilToInt(frvec.y).ToString());

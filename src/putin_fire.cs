@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class putin_fire : MonoBehaviour {
 	
-	Vector3 drr;
 	public Transform pulya;
 	public Transform bah;
 	

@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class shot_to_kill : MonoBehaviour {
 	
-	Vector3 drr;
 	public Transform pulya;
 	public Transform bah;
 	public Transform op;

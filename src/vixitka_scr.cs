@@ -9,7 +9,6 @@ public class vixitka_scr : MonoBehaviour
 	public bool pusk;
 	
 	Vector3 scl;
-	GameObject itself;
 	
 	start_game start_scr;
 

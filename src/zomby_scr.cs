@@ -21,7 +21,6 @@ public class zomby_scr : MonoBehaviour
 		start_scr = GameObject.Find("map").GetComponent<start_game>();
 		timeD = 0;
 		
-		frvec = new Vector3();
 		frvec =	transform.position;
 		// Barricade is chosen by rounding the start y up: y 1.2 picks barikada2.
 		bar = GameObject.Find("barikada"+Mathf.CeilToInt(frvec.y).ToString());

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-using GooglePlayGames;
 using GooglePlayGames.Android;
 using GooglePlayGames.BasicApi;
 using UnityEngine;
