@@ -78,7 +78,7 @@ public static class Screens
 		Transform pula = Bullet("pula", 1), yarosh = Bullet("yarosh_bulet", 1), pula_z = Bullet("pula_z", -1), pula_bug = Bullet("pula_bug", -1);
 		Transform bah = Effect<bah_scr>("bah").transform, buh = Effect<buh_distr>("buh").transform;
 		var stars = Prefab(Obj("stars", 0, 0));
-		Obj("star", 0, 0, stars.transform).AddComponent<starts_distr>();
+		Obj("star", 0, 0, stars.transform).AddComponent<stars_distr>();
 		var blood = Prefab(Obj("blood", 0, 0));
 		var wave = Effect<Wave_scr>("wave");
 		wave.AddComponent<TextMesh>();
@@ -96,12 +96,12 @@ public static class Screens
 		box_scr.text_shkarp = Plus("+1_shkarp");
 		box_scr.text_vizit = Plus("+1_vizinka");
 
-		var zombie_head = Walker<zomby_scr, head_short>("zombie");
+		var zombie_head = Walker<zomby_scr, head_shot>("zombie");
 		var zombie = zombie_head.transform.parent.gameObject;
 		zombie.GetComponent<zomby_scr>().life = 2;
 		zombie.GetComponent<zomby_scr>().head = zombie_head;
-		zombie_head.GetComponent<head_short>().par = zombie;
-		zombie_head.GetComponent<head_short>().blood = blood;
+		zombie_head.GetComponent<head_shot>().par = zombie;
+		zombie_head.GetComponent<head_shot>().blood = blood;
 
 		var bercut_head = Walker<bercut, bercut_head_shot>("bercut");
 		var bercut = bercut_head.transform.parent.gameObject;
@@ -135,7 +135,7 @@ public static class Screens
 
 		var wal = Prefab(Obj("shkarp", 0, 0));
 		wal.AddComponent<BoxCollider2D>().size = new Vector2(0.4f, 1);
-		wal.AddComponent<yarosh_wal_srp>();
+		wal.AddComponent<yarosh_wal_scr>();
 
 		var map = Obj("map", 0, 0).AddComponent<start_game>();
 		map.enemies = new Transform[] { zombie.transform, bercut.transform, green.transform };
@@ -152,7 +152,7 @@ public static class Screens
 
 		var pause = Button("puse_m", 9);
 		pause.AddComponent<Animation>();
-		pause.AddComponent<pouse_scr>();
+		pause.AddComponent<pause_scr>();
 
 		// The gun in the left sixth, its barrel turned so that a bullet leaves toward the tap.
 		var reload = Obj("reload", -9, 0).AddComponent<reload>();
@@ -167,7 +167,7 @@ public static class Screens
 		gun_scr.bah = bah;
 		gun_scr.oop = reload.gameObject;
 
-		var viz = Button("vizitka_Y", 1.3f).AddComponent<vixitka_scr>();
+		var viz = Button("vizitka_Y", 1.3f).AddComponent<vizitka_scr>();
 		viz.obj = Prefab(Obj("vizit_m", 0, 0)).transform;
 		viz.itt = GameObject.Find("New Text_vizinka");
 		viz.itt2 = Obj("vizit_bar", 1.3f, 5.2f);

@@ -7,10 +7,10 @@ private int life_old;
 public Transform buh;
 private Vector3 vec;
 private Animator anim;
-private pouse_scr pause;
+private pause_scr pause;
 	// Use this for initialization
 	void Start () {
-	pause =GameObject.Find("puse_m").GetComponent<pouse_scr>();
+	pause =GameObject.Find("puse_m").GetComponent<pause_scr>();
 	anim = GetComponent<Animator>();
 	// The barricade starts at 20 life, and the Animator "lf" value follows every change.
 	anim.SetInteger("lf",20);

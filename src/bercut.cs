@@ -15,10 +15,10 @@ private float timeD;
 public AudioClip sound1;
 public AudioClip sound2;
 public int life;
-private vixitka_scr viz_sc;
+private vizitka_scr viz_sc;
 	// Use this for initialization
 	void Start () {
-	viz_sc = GameObject.Find("vizitka_Y").GetComponent<vixitka_scr>();
+	viz_sc = GameObject.Find("vizitka_Y").GetComponent<vizitka_scr>();
 	start_scr  = GameObject.Find("map").GetComponent<start_game>();
 	timeD = 0;
 	life = 2;

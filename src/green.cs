@@ -14,9 +14,9 @@ private GameObject bar;
 private float timeD;
 public GameObject head;
 public int life;
-private vixitka_scr viz_sc;
+private vizitka_scr viz_sc;
 	void Start () {
-	viz_sc=GameObject.Find("vizitka_Y").GetComponent<vixitka_scr>();
+	viz_sc=GameObject.Find("vizitka_Y").GetComponent<vizitka_scr>();
 	start_scr  = GameObject.Find("map").GetComponent<start_game>();
 	timeD = 0;
 	gob =true;

@@ -24,7 +24,7 @@ public class putin : MonoBehaviour {
 	Vector3 whereToGo; 
 	public float speed;
 	public int dir;
-	vixitka_scr viz_sc;
+	vizitka_scr viz_sc;
 	
 	
 	void Start () {
@@ -37,7 +37,7 @@ public class putin : MonoBehaviour {
 		whereToGo.y = Random.value*4 ;
 		
 		put_anim = GetComponent<Animator>();
-		viz_sc = GameObject.Find("vizitka_Y").GetComponent<vixitka_scr>();
+		viz_sc = GameObject.Find("vizitka_Y").GetComponent<vizitka_scr>();
 		
 		start_scr = GameObject.Find("map").GetComponent<start_game>();
 		frvec = transform.position;

@@ -8,11 +8,11 @@ public class shot_to_kill : MonoBehaviour {
 	public Transform pulya;
 	public Transform bah;
 	public Transform op;
-	pouse_scr pause;
+	pause_scr pause;
 	
 	// Use this for initialization
 	void Start () {
-		pause = GameObject.Find("puse_m").GetComponent<pouse_scr>();
+		pause = GameObject.Find("puse_m").GetComponent<pause_scr>();
 		op = transform.parent.parent;
 		
 	}

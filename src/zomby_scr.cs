@@ -13,11 +13,11 @@ public class zomby_scr : MonoBehaviour
 	public AudioClip sound1;
 	public AudioClip sound2;
 	public int life;
-	vixitka_scr viz_sc;
+	vizitka_scr viz_sc;
 	// Use this for initialization
 	void Start () 
 	{
-		viz_sc = GameObject.Find("vizitka_Y").GetComponent<vixitka_scr>();
+		viz_sc = GameObject.Find("vizitka_Y").GetComponent<vizitka_scr>();
 		start_scr = GameObject.Find("map").GetComponent<start_game>();
 		timeD = 0;
 		

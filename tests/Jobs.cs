@@ -377,7 +377,7 @@ public class Jobs
 	public void VizitkaRunsUntilItsBarHasShrunk()
 	{
 		Start(0, 2);
-		var viz = Find("vizitka_Y").GetComponent<vixitka_scr>();
+		var viz = Find("vizitka_Y").GetComponent<vizitka_scr>();
 		Tap(1.3f, 5.65f);
 		Assert.True(viz.pusk);
 		Assert.Equal(1, map.vizitkaY);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Pause toggle; the time scale is reapplied every frame from the pause flag.
 /// </summary>
-public class pouse_scr : MonoBehaviour {
+public class pause_scr : MonoBehaviour {
 	
 	public bool pause;
 	// Use this for initialization

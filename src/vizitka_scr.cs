@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class vixitka_scr : MonoBehaviour 
+public class vizitka_scr : MonoBehaviour 
 {
 	public Transform obj;
 	public GameObject itt;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class yarosh_wal_srp : MonoBehaviour 
+public class yarosh_wal_scr : MonoBehaviour 
 {
 
 	// Use this for initialization

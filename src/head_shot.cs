@@ -4,7 +4,7 @@ using UnityEngine;
 /// Head hitbox on an enemy; a head hit awards 2 points and kills the parent outright through
 /// zomby_scr, whatever life it had left.
 /// </summary>
-public class head_short : MonoBehaviour {
+public class head_shot : MonoBehaviour {
 	
 	public GameObject par;
 	public GameObject blood;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class starts_distr : MonoBehaviour 
+public class stars_distr : MonoBehaviour 
 {
 	
 	// Use this for initialization
