@@ -27,9 +27,8 @@ private pause_scr pause;
 	 life_old=life;
 	 anim.SetInteger("lf",life);}
 	 // At zero or below, life refills to 20 and a dedend object appears at (0, 5, -6).
-	 if (life<=0) {life=20;Vector3 vv = Vector3.zero;
-		 vv.x=0;vv.y=5;vv.z=-6;
-		 Instantiate(dedend,vv, Quaternion.identity);
+	 if (life<=0) {life=20;
+		 Instantiate(dedend,new Vector3(0,5,-6), Quaternion.identity);
 		 }
 	}
 	 void OnTriggerEnter2D (Collider2D other) {

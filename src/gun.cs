@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class gun : MonoBehaviour {
-private Rect rect2;
+private Rect play_area;
 private Vector3 target;
 public Camera g_camera;
 public Transform pulya;
@@ -15,7 +15,7 @@ public AudioClip sound1;
 public AudioClip sound2;
 
 	// Use this for initialization
-	void Start () {rect2 = new Rect( Screen.width/6,0,Screen.width,Screen.height/9*8);
+	void Start () {play_area = new Rect( Screen.width/6,0,Screen.width,Screen.height/9*8);
 	op= GameObject.Find("stvol");
 	op2scr = oop.transform.GetComponent<reload>();
 	g_camera=Camera.main;
@@ -27,13 +27,13 @@ public AudioClip sound2;
 		if (op2scr.shoot)
 		if (Input.touchCount == 1) {
 			if (Input.GetTouch(0).phase == TouchPhase.Began) {
-				if (rect2.Contains( Input.GetTouch(0).position)) {
+				if (play_area.Contains( Input.GetTouch(0).position)) {
 					// Cleared before spawning, so a single tap never fires twice.
 					op2scr.shoot=false;
 					audio.Play();
-					Vector3 drr = oop.transform.eulerAngles;
-					drr.x=0;
-					oop.transform.localEulerAngles=drr;
+					Vector3 angles = oop.transform.eulerAngles;
+					angles.x=0;
+					oop.transform.localEulerAngles=angles;
 					target.x=(int)Input.GetTouch(0).position.x;
 					target.y = (int)Input.GetTouch(0).position.y;
 					// A z of 10 asks ScreenToWorldPoint for the point 10 units in front of the

@@ -15,12 +15,12 @@ public class reload : MonoBehaviour {
 	void Update () {
 		
 		
-		Vector3 vvv = transform.eulerAngles;
+		Vector3 angles = transform.eulerAngles;
 		// eulerAngles wraps to 0..360, so a negative tilt reads as large and flags shoot at once.
-		if (vvv.x < 80)
+		if (angles.x < 80)
 		{
-			vvv.x +=Time.deltaTime*100 ;
-			transform.localEulerAngles = vvv;
+			angles.x +=Time.deltaTime*100 ;
+			transform.localEulerAngles = angles;
 		}
 		
 		else

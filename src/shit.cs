@@ -20,10 +20,10 @@ public class shit : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other) {
 		if (other.name == "pula"){
 			audio.Play();
-			GameObject puly1 = (GameObject)Instantiate(puly_b,other.transform.position, other.transform.rotation);
+			GameObject bullet = (GameObject)Instantiate(puly_b,other.transform.position, other.transform.rotation);
 			// Angle spans -70 to 70 degrees.
 			float angl = Random.value*140 - 70;
-			puly1.transform.rotation = Quaternion.Euler(new Vector3(0,0,angl));
+			bullet.transform.rotation = Quaternion.Euler(new Vector3(0,0,angl));
 			Destroy(other.transform.parent.gameObject);
 		}
 	

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class shkarp_scr : MonoBehaviour {
 	
-	private Rect rect2;
+	private Rect play_area;
 	private start_game start_scr;
 	private int count;
 	public GameObject itt;
@@ -19,7 +19,7 @@ public class shkarp_scr : MonoBehaviour {
 	{
 		// Play area leaves out the left sixth and the top ninth of the screen, where the buttons
 		// sit.
-		rect2 =  new Rect(Screen.width/6, 0, Screen.width, (Screen.height/9)*8);
+		play_area =  new Rect(Screen.width/6, 0, Screen.width, (Screen.height/9)*8);
 		
 		
 		start_scr = GameObject.Find("map").GetComponent<start_game>();
@@ -37,7 +37,7 @@ public class shkarp_scr : MonoBehaviour {
 		{
 			if (Input.GetTouch(0).phase == TouchPhase.Began)
 			{
-				if (rect2.Contains(Input.GetTouch(0).position))
+				if (play_area.Contains(Input.GetTouch(0).position))
 				{
 					if (go)
 					{
