@@ -4,12 +4,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One short test a job, through the screens as example/ builds them.
-public class Jobs
+// The game played through the screens as example/ builds them.
+public class GameTests
 {
 	start_game map;
 
-	public Jobs()
+	public GameTests()
 	{
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.seed = 1;
